@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GUIPanelView : MonoBehaviour
+{
+    [SerializeField] public Canvas canvas;
+
+    
+}

@@ -1,0 +1,32 @@
+using Unity.Collections;
+using UnityEngine;
+using UnityEngine.Serialization;
+using UnityEngine.UI;
+
+public class InteractionUIView : GUIPanelView
+{
+    [SerializeField] private Button chatButton, closeButton;
+    private FixedString128Bytes interactedPlayerUID;
+    private void Start()
+    {
+        chatButton.onClick.AddListener(OnChatButton);
+    }
+
+    public void Init(FixedString128Bytes uid)
+    {
+        interactedPlayerUID = uid;
+    }
+    private void OnChatButton()
+    {
+        GUIStateModel.SetGUIState(GUIState.ChatUI);
+    }
+
+    private void OnCloseButton()
+    {
+    }
+
+    private void OnDestroy()
+    {
+        chatButton.onClick.RemoveListener(OnChatButton);
+    }
+}

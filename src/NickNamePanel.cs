@@ -1,0 +1,32 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class NickNamePanel : PanelBase
+{
+    [SerializeField] TMP_InputField nickNameInputField;
+    [SerializeField] Button setNickNameButton;
+
+    public override void Init(UIManager manager)
+    {
+        base.Init(manager);
+        setNickNameButton.interactable = false;
+    }
+
+    private void Start()
+    {
+        setNickNameButton.onClick.AddListener(OnSetNickName);
+        nickNameInputField.onValueChanged.AddListener(OnNickNameInputFieldValueChanged);
+    }
+
+    private void OnNickNameInputFieldValueChanged(string arg0)
+    {
+        setNickNameButton.interactable = arg0.ToCharArray().Length > 2;
+    }
+    public void OnSetNickName()
+    {
+        NickNameCreatedEvent.Instance.Invoke(nickNameInputField.text);
+        PersistentData.PlayerNickName = nickNameInputField.text;
+        UIManager.GoToPanel(PanelType.JoinCity);
+    }
+}

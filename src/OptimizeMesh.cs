@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Runs in edit mode as well, so Start also fires outside play mode.
+/// </summary>
+[ExecuteInEditMode]
+public class OptimizeMesh : MonoBehaviour
+{
+    MeshFilter _renderer;
+    Mesh _mesh;
+
+    void Start()
+    {
+        _renderer = GetComponent<MeshFilter>();
+        _mesh = _renderer.sharedMesh;
+    }
+
+    [Range(0, 1)]
+    [SerializeField] private float _quality = 0.5f;
+}

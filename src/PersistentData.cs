@@ -1,0 +1,48 @@
+using Unity.Collections;
+using UnityEngine;
+
+public class PersistentData
+{
+    public const string Player_NICK_NAME = "PlayerNickName";
+    public const string Player_Email = "PlayerEmail";
+    public const string Player_Password = "KTMMTHLKST";
+
+    private const string PLAYRE_TO_CHAT = "PlayerToContact";
+    public static NetworkType networkType;
+
+    public class ChatSystem
+    {
+        public const string Selected_Contact_To_ChatName = "SelectedContactToChatName"; 
+
+        public static string SelectedContactToChatName
+        {
+            get => PlayerPrefs.GetString(Selected_Contact_To_ChatName);
+            set => PlayerPrefs.SetString(Selected_Contact_To_ChatName, value);
+        }
+        
+    }
+    public static string PlayerNickName
+    {
+        get => PlayerPrefs.GetString(Player_NICK_NAME);
+        set => PlayerPrefs.SetString(Player_NICK_NAME, value);
+    }
+    
+    public static string PlayerEmail
+    {
+        get => PlayerPrefs.GetString(Player_Email, string.Empty);
+        set => PlayerPrefs.SetString(Player_Email, value);
+    }
+    
+    public static string PlayerPassword
+    {
+        get => PlayerPrefs.GetString(Player_Password, string.Empty);
+        set => PlayerPrefs.SetString(Player_Password, value);
+    }
+    
+    public static FixedString128Bytes PlayerToChat
+    {
+        get => (FixedString128Bytes)PlayerPrefs.GetString(PLAYRE_TO_CHAT, string.Empty);
+        set => PlayerPrefs.SetString(PLAYRE_TO_CHAT, value.ToString());
+    }
+    
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "ScriptableObjects/Player Stats")]
+public class PlayerStats : ScriptableObject 
+{
+    
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ProductUIInfo
+{
+    public string itemName;
+    public Sprite iconSprite;
+}
