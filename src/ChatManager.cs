@@ -33,15 +33,15 @@ public class ChatManager : MonoBehaviour
     private void Start()
     {
         sendChatButton.onClick.AddListener(SendChatMessage);
-        // ChatServerManager.Instance must already be set when this Start runs.
-        ChatServerManager.Instance.OnRecieveTextEvent.AddListener(SpawnChatInChatView);
+        // ChatServerConnectionManager.Instance must already be set when this Start runs.
+        ChatServerConnectionManager.Instance.OnRecieveTextEvent.AddListener(SpawnChatInChatView);
     }
 
     void SendChatMessage()
     {
         if(IsChatValidated() && IsChatValidated())
         {
-            ChatServerManager.Instance.SendChat(userToChatID.ToString()+CHATSERVER_DOMAIN_NAME,chatInputField.text);
+            ChatServerConnectionManager.Instance.SendChat(userToChatID.ToString()+CHATSERVER_DOMAIN_NAME,chatInputField.text);
             SpawnChatInChatView("Me",chatInputField.text);
             chatInputField.text = "Write Message...";
         }
@@ -105,7 +105,7 @@ public class ChatManager : MonoBehaviour
 
     private void OnDestroy() {
         sendChatButton.onClick.RemoveListener(SendChatMessage);
-        ChatServerManager.Instance.OnRecieveTextEvent.RemoveListener(SpawnChatInChatView);
+        ChatServerConnectionManager.Instance.OnRecieveTextEvent.RemoveListener(SpawnChatInChatView);
     }
 
     internal void SetChatContact(string interactedPlayerUID)

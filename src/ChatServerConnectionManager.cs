@@ -53,7 +53,6 @@ public class ChatServerConnectionManager : MonoBehaviour
     {
        this.username = username;
        this.password = password;
-       this.username = "sam";
        InitClient();
     }
 

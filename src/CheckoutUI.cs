@@ -15,8 +15,14 @@ public class CheckoutUI : StallSubView
         SetupUI();
     }
 
+    private void OnEnable()
+    {
+        SetupUI();
+    }
+
     private void SetupUI()
     {
+        amountText.SetText(CalculateTotalAmount().ToString(), true);
     }
     
     private void OnCheckOutButton()
@@ -26,7 +32,7 @@ public class CheckoutUI : StallSubView
 
     private float CalculateTotalAmount()
     {
-        float totalAmount = 0.01f;
+        float totalAmount = 0f;
         foreach (var product in userCart.products)
         {
             totalAmount += product.price;

@@ -14,6 +14,9 @@ public class CustomNetworkManager : NetworkBehaviour
     [SerializeField] private int currentSpawnPositionIndex;
     private void Start()
     {
+        HostButton.onClick.AddListener(OnHost);
+        ClientButton.onClick.AddListener(OnClient);
+
         if (Application.platform == RuntimePlatform.LinuxServer)
         {
             OnServer();

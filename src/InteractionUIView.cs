@@ -10,6 +10,7 @@ public class InteractionUIView : GUIPanelView
     private void Start()
     {
         chatButton.onClick.AddListener(OnChatButton);
+        closeButton.onClick.AddListener(OnCloseButton);
     }
 
     public void Init(FixedString128Bytes uid)
@@ -23,6 +24,7 @@ public class InteractionUIView : GUIPanelView
 
     private void OnCloseButton()
     {
+        GUIStateModel.SetGUIState(GUIState.TouchControls);
     }
 
     private void OnDestroy()

@@ -19,6 +19,7 @@ public class PlayerIdentity : NetworkBehaviour
     
         if( IsOwner )
         {
+            FindObjectOfType<PlayerCameraManager>().SpawnCamera(transform);
             userID.Value = SupabaseLoginSystem.Instance.user.Id; // This is the UUID ID of the user in the supabase database.
         }
     }

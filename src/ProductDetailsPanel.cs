@@ -14,6 +14,7 @@ public class ProductDetailsPanel : StallSubView
     private void Start()
     {
         closeButton.onClick.AddListener(OnCloseButton);
+        addToCartButton.onClick.AddListener(OnAddToCartButton);
     }
 
     public override void OnCloseButton()
@@ -25,7 +26,7 @@ public class ProductDetailsPanel : StallSubView
     {
         this.productData = productData;
         gameObject.SetActive(true);
-        addToCartButton.onClick.AddListener(OnAddToCartButton);
+        SetupDetails(productData.name, productData.description);
     }
 
     private void OnAddToCartButton()

@@ -2,6 +2,11 @@ using UnityEngine.UI;
 
 public class ShopPanel : StallSubView
 {
+    private void Start()
+    {
+        closeButton.onClick.AddListener(OnCloseButton);
+    }
+
     public override void OnCloseButton()
     {
         base.OnCloseButton();

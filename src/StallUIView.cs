@@ -12,6 +12,7 @@ public class StallUIView : GUIPanelView
     [Header("Product Details")]
     [SerializeField] private GameObject shopPanel;
     [SerializeField] StallSubView[] subUIViews;
+    [SerializeField] ProductDetailsPanel productDetailsPanel;
     private bool isInitialized;
 
     void Start()
@@ -49,12 +50,16 @@ public class StallUIView : GUIPanelView
         }
 
         isInitialized = true;
+        stallData = data;
+        foreach (var product in data.productsData)
+            Instantiate(stallItem, itemsInstantiationTranform).InitItem(null, product.Key);
         ActivateSubView(SubUIViewType.ShopUI);
     }
 
     private void OnProductSelected(string productName)
     {
         ActivateSubView(SubUIViewType.ProductDetails);
+        productDetailsPanel.Init(stallData.GetProductData(productName));
     }
 
     private void OnCloseButton()

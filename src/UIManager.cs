@@ -14,6 +14,8 @@ public class UIManager : NetworkBehaviour
 
     void Start()
     {
+        foreach (var panel in panels)
+            panel.Init(this);
         hostButton.onClick.AddListener(OnHost);
         clientButton.onClick.AddListener(OnClient);
         serverButton.onClick.AddListener(OnServer);

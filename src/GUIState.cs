@@ -1,0 +1,11 @@
+public enum GUIState
+{
+    HUD,
+    TouchControls,
+    SettingUI,
+    LanguageUI,
+    ExitUI,
+    StallUI,
+    InterationUI,
+    ChatUI
+}

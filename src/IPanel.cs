@@ -1,0 +1,6 @@
+public interface IPanel
+{
+    void Init(UIManager manager);
+    void ShowPanel();
+    void HidePanel();
+}

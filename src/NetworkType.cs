@@ -1,0 +1,6 @@
+public enum NetworkType
+{
+    Host,
+    Server,
+    Client
+}

@@ -1,0 +1,7 @@
+using Unity.Netcode;
+using UnityEngine.Events;
+
+public class PlayerEnteredStallEvent : UnityEvent<NetworkObject>
+{
+    public static PlayerEnteredStallEvent Instance = new PlayerEnteredStallEvent();
+}

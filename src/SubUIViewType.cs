@@ -1,0 +1,7 @@
+public enum SubUIViewType
+{
+    None,
+    ShopUI,
+    ProductDetails,
+    Checkout
+}
