@@ -1,6 +1,7 @@
 // Stand-ins for the plug-ins the scripts name: Cinemachine's virtual camera (it holds its targets;
 // nothing renders here), ControlFreak2's CF2Input (it reads the stand-in Input's axes), and the
-// namespaces that are only named in using lines.
+// namespaces that are only named in using lines (each holds an internal placeholder type, as a
+// namespace reaches another assembly only through a type).
 using UnityEngine;
 
 namespace Cinemachine
