@@ -41,6 +41,4 @@ static class Play
     public static T Find<T>(string name) where T : Component => Object.FindObjectsOfType<T>().FirstOrDefault(c => c.name == name);
 
     public static bool Shown(string canvas) => Find<Canvas>(canvas) is Canvas c && c.enabled;
-
-    public static Transform Player(string name) => Find<Transform>(name);
 }

@@ -31,8 +31,8 @@ public class PlayerTests
     {
         Host();
         Do("join bob", "axis Horizontal 1", "wait 0.5", "axis Horizontal 0");
-        Assert.InRange(Player("Player0").position.x, 0.5f * 6, 0.55f * 6);
-        Assert.Equal(0, Player("Player1").position.x);
+        Assert.InRange(Find<Transform>("Player0").position.x, 0.5f * 6, 0.55f * 6);
+        Assert.Equal(0, Find<Transform>("Player1").position.x);
     }
 
     [Fact]
@@ -40,9 +40,9 @@ public class PlayerTests
     {
         Host();
         Do("axis Vertical 1", "wait 1");
-        Assert.True(Player("Crate").position.z > 4.5f);
+        Assert.True(Find<Transform>("Crate").position.z > 4.5f);
 
-        var crate = Player("Crate");
+        var crate = Find<Transform>("Crate");
         crate.position = new Vector3(0, 0, 10);
         crate.GetComponent<Rigidbody>().velocity = Vector3.zero;
         crate.gameObject.layer = 3;
@@ -60,7 +60,7 @@ public class PlayerTests
     {
         Host();
         Do("axis Horizontal 1", "wait 0.7", "axis Horizontal 0");
-        Assert.Equal(30, Player("Player0").position.z);
+        Assert.Equal(30, Find<Transform>("Player0").position.z);
     }
 
     [Fact]
@@ -69,8 +69,8 @@ public class PlayerTests
         Host();
         Do("join bob");
         var camera = Assert.Single(Object.FindObjectsOfType<CinemachineVirtualCamera>());
-        Assert.Equal(Player("Player0"), camera.Follow);
-        Assert.Equal(Player("Player0"), camera.LookAt);
+        Assert.Equal(Find<Transform>("Player0"), camera.Follow);
+        Assert.Equal(Find<Transform>("Player0"), camera.LookAt);
     }
 
     [Fact]
