@@ -43,7 +43,7 @@ public class ChatManager : MonoBehaviour
         {
             ChatServerConnectionManager.Instance.SendChat(userToChatID.ToString()+CHATSERVER_DOMAIN_NAME,chatInputField.text);
             SpawnChatInChatView("Me",chatInputField.text);
-            chatInputField.text = "Write Message...";
+            chatInputField.text = string.Empty;
         }
     }
     private void Update() {
@@ -67,7 +67,7 @@ public class ChatManager : MonoBehaviour
         await Task.Delay(200);
         // Scrolls 5 normalized units per second until within 0.01 of the bottom; at 60 fps that is
         // about 0.083 per frame.
-        while (chatRect.normalizedPosition.y  > 0.01f)
+        while (chatRect && chatRect.normalizedPosition.y  > 0.01f)
         {
             // Stops if the ScrollRect is destroyed during the awaits.
             if (!chatRect)

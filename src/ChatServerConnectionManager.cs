@@ -60,6 +60,8 @@ public class ChatServerConnectionManager : MonoBehaviour
     {
         // Credentials must exist first, because the client constructor takes them.
         InitCredientials();
+        // A client from an earlier login is released before it is replaced.
+        client?.Dispose();
         InitXMPPClient();
         client.Connect();
 

@@ -15,8 +15,11 @@ public class DefaultBuilding : MonoBehaviour
         PlayerEnteredStallEvent.Instance.AddListener(OnPlayerEnteredIntoStall);
     }
 
-    void OnPlayerEnteredIntoStall(Unity.Netcode.NetworkObject networkObject)
+    void OnPlayerEnteredIntoStall(Unity.Netcode.NetworkObject networkObject, StallTrigger stallTrigger)
     {
+        // Only the building that holds the entered stall opens its screen.
+        if (stallTrigger.GetComponentInParent<DefaultBuilding>() != this)
+            return;
         GUIStateModel.SetGUIState(GUIState.StallUI, stallData, false);
         print("State Change called");
     }

@@ -33,10 +33,15 @@ public class PersistentData
         set => PlayerPrefs.SetString(Player_Email, value);
     }
     
+    private static string playerPassword = string.Empty;
+
+    /// <summary>
+    /// Kept in memory for this run only; the password is never written to the player preferences.
+    /// </summary>
     public static string PlayerPassword
     {
-        get => PlayerPrefs.GetString(Player_Password, string.Empty);
-        set => PlayerPrefs.SetString(Player_Password, value);
+        get => playerPassword;
+        set => playerPassword = value;
     }
     
     public static FixedString128Bytes PlayerToChat

@@ -1,7 +1,7 @@
 using Unity.Netcode;
 using UnityEngine.Events;
 
-public class PlayerEnteredStallEvent : UnityEvent<NetworkObject>
+public class PlayerEnteredStallEvent : UnityEvent<NetworkObject, StallTrigger>
 {
     public static PlayerEnteredStallEvent Instance = new PlayerEnteredStallEvent();
 }

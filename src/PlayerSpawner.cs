@@ -20,9 +20,9 @@ public class PlayerSpawner : NetworkBehaviour
         SpawnServerRPC();
     }
     [ServerRpc(RequireOwnership = false)]
-    private void SpawnServerRPC()
+    private void SpawnServerRPC(ServerRpcParams serverRpcParams = default)
     {
         GameObject spawnedPlayer = Instantiate(playerPrefab, Vector3.zero, Quaternion.identity);
-        spawnedPlayer.GetComponent<NetworkObject>().SpawnAsPlayerObject(NetworkManager.Singleton.LocalClientId);
+        spawnedPlayer.GetComponent<NetworkObject>().SpawnAsPlayerObject(serverRpcParams.Receive.SenderClientId);
     }
 }

@@ -5,11 +5,11 @@ public class StallTrigger : MonoBehaviour
 {
     private void OnTriggerEnter(Collider other)
     {
-        // Only colliders carrying a NetworkObject count; other colliders are ignored.
-        if (other.TryGetComponent(out NetworkObject networkObject))
+        // Only this device's own player counts; other colliders and other players are ignored.
+        if (other.TryGetComponent(out NetworkObject networkObject) && networkObject.IsLocalPlayer)
         {
             // Listeners run first, then the stall screen is set again here without stall data.
-            PlayerEnteredStallEvent.Instance.Invoke(networkObject);
+            PlayerEnteredStallEvent.Instance.Invoke(networkObject, this);
             GUIStateModel.SetGUIState(GUIState.StallUI, false);
             print("Player Entered");
         }
@@ -17,9 +17,9 @@ public class StallTrigger : MonoBehaviour
 
     private void OnTriggerExit(Collider other)
     {
-         if (other.TryGetComponent(out NetworkObject networkObject))
+         if (other.TryGetComponent(out NetworkObject networkObject) && networkObject.IsLocalPlayer)
         {
-            // Any networked collider leaving switches back to touch controls.
+            // This device's own player leaving switches back to touch controls.
             GUIStateModel.SetGUIState(GUIState.TouchControls, false);
         }
     }

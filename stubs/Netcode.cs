@@ -124,4 +124,15 @@ namespace Unity.Netcode
     }
 
     public class ClientRpcAttribute : Attribute { }
+
+    /// <summary>Filled by the server when a client's RPC arrives; an RPC run in place leaves 0, the server's id.</summary>
+    public struct ServerRpcParams
+    {
+        public ServerRpcReceiveParams Receive;
+    }
+
+    public struct ServerRpcReceiveParams
+    {
+        public ulong SenderClientId;
+    }
 }

@@ -40,6 +40,8 @@ public class ChatTests
         Assert.Contains("bob's device received from " + SupabaseLoginSystem.Instance.user.Id + "@chatserver.example/", Output.ToString());
         Assert.Contains("hello bob", Output.ToString());
         Assert.Equal(new[] { "Me: hello bob" }, Lines());
+        Do("key Return");
+        Assert.Single(Lines());
 
         Do("type ChatField again", "key Return");
         Assert.Equal(2, Lines().Length);

@@ -13,6 +13,7 @@ public class PlayerTests
         var id = SupabaseLoginSystem.Instance.user.Id;
         Assert.Matches("^[0-9a-f-]{36}$", id);
         Assert.Equal(id, Find<PlayerIdentity>("Player0").userID.Value.ToString());
+        Assert.Empty(PlayerPrefs.GetString(PersistentData.Player_Password));
 
         Find<PlayerIdentity>("Player0").SetUserIDClientRpc("someone-else");
         Assert.Equal("someone-else", Find<PlayerIdentity>("Player0").userID.Value.ToString());

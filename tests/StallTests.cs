@@ -12,12 +12,14 @@ public class StallTests
 
     static bool Visible(string name) => Find<Transform>(name);
 
+    static string[] Products() => System.Array.ConvertAll(Object.FindObjectsOfType<ProductUI>(), p => p.GetComponent<TMPro.TMP_Text>().text);
+
     [Fact]
     public void FromWalkingInToThePaymentLink()
     {
         EnterStall();
         Assert.True(Shown("StallUI"));
-        Assert.Equal(new[] { "Apple", "Bread" }, System.Array.ConvertAll(Object.FindObjectsOfType<ProductUI>(), p => p.GetComponent<TMPro.TMP_Text>().text));
+        Assert.Equal(new[] { "Apple", "Bread" }, Products());
 
         Do("click Apple");
         Assert.Equal("Apple", Find<TMPro.TMP_Text>("ProductTitle").text);
@@ -59,6 +61,36 @@ public class StallTests
         EnterStall();
         Do("click Apple", "click DetailsClose", "click Bread", "click AddToCart");
         Assert.Equal("3", Find<TMPro.TMP_Text>("Amount").text);
+    }
+
+    [Fact]
+    public void AnotherPlayerEnteringOrLeavingTheStallLeavesThisScreenAlone()
+    {
+        Host();
+        Do("join bob");
+        var bob = Find<Transform>("Player1");
+        bob.position = new Vector3(-8, 0, 0);
+        Do("wait 0.1");
+        Assert.False(Shown("StallUI"));
+        Do("axis Horizontal -1", "wait 0.7", "axis Horizontal 0");
+        Assert.True(Shown("StallUI"));
+        bob.position = new Vector3(-8, 0, 20);
+        Do("wait 0.1");
+        Assert.True(Shown("StallUI"));
+    }
+
+    [Fact]
+    public void OnlyTheEnteredBuildingOpensItsStall()
+    {
+        Host();
+        var stall = Find<Transform>("Stall");
+        var milk = ScriptableObject.CreateInstance<ProductData>();
+        milk.name = "Milk";
+        Object.Instantiate(stall.gameObject).GetComponent<DefaultBuilding>()
+            .Set("stallData", ScriptableObject.CreateInstance<StallData>().Set("products", new System.Collections.Generic.List<ProductData> { milk }));
+        stall.position = new Vector3(-6, 0, 20);
+        Do("axis Horizontal -1", "wait 0.7");
+        Assert.Equal(new[] { "Milk" }, Products());
     }
 
     [Fact]

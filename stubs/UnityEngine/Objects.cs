@@ -87,6 +87,7 @@ namespace UnityEngine
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public bool TryGetComponent<T>(out T component) => gameObject.TryGetComponent(out component);
+        public T GetComponentInParent<T>() => TryGetComponent(out T component) || !transform.parent ? component : transform.parent.GetComponentInParent<T>();
     }
 
     public class Behaviour : Component
