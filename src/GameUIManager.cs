@@ -23,7 +23,7 @@ public class GameUIManager : MonoBehaviour
 
         if( Application.platform == RuntimePlatform.LinuxServer)
         {
-            SceneManager.LoadScene("ObvilioCity");
+            SceneManager.LoadScene(SceneName.ObvilioCity);
         }
     }
 
