@@ -46,7 +46,7 @@ public class PersistentData
     
     public static FixedString128Bytes PlayerToChat
     {
-        get => (FixedString128Bytes)PlayerPrefs.GetString(PLAYRE_TO_CHAT, string.Empty);
+        get => PlayerPrefs.GetString(PLAYRE_TO_CHAT, string.Empty);
         set => PlayerPrefs.SetString(PLAYRE_TO_CHAT, value.ToString());
     }
     
