@@ -26,7 +26,7 @@ public class PlayerInteractionManager : NetworkBehaviour
 
                 print( "trigger enter with " + other.name );
 
-                ChatManager.Instance.userToChatID = player.GetComponent<PlayerIdentity>().userID.Value;
+                ChatManager.Instance.userToChatID = player.userID.Value;
                 
                 GUIStateModel.SetGUIState(GUIState.InterationUI, true);
             }
