@@ -6,13 +6,13 @@ using UnityEngine;
 [ExecuteInEditMode]
 public class OptimizeMesh : MonoBehaviour
 {
-    MeshFilter _renderer;
+    MeshFilter _meshFilter;
     Mesh _mesh;
 
     void Start()
     {
-        _renderer = GetComponent<MeshFilter>();
-        _mesh = _renderer.sharedMesh;
+        _meshFilter = GetComponent<MeshFilter>();
+        _mesh = _meshFilter.sharedMesh;
     }
 
     [Range(0, 1)]
