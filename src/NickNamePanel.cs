@@ -19,9 +19,9 @@ public class NickNamePanel : PanelBase
         nickNameInputField.onValueChanged.AddListener(OnNickNameInputFieldValueChanged);
     }
 
-    private void OnNickNameInputFieldValueChanged(string arg0)
+    private void OnNickNameInputFieldValueChanged(string nickName)
     {
-        setNickNameButton.interactable = arg0.ToCharArray().Length > 2;
+        setNickNameButton.interactable = nickName.Length > 2;
     }
     public void OnSetNickName()
     {
