@@ -67,11 +67,9 @@ public class ChatManager : MonoBehaviour
         await Task.Delay(200);
         // Scrolls 5 normalized units per second until within 0.01 of the bottom; at 60 fps that is
         // about 0.083 per frame.
+        // Stops if the ScrollRect is destroyed during the awaits.
         while (chatRect && chatRect.normalizedPosition.y  > 0.01f)
         {
-            // Stops if the ScrollRect is destroyed during the awaits.
-            if (!chatRect)
-                return; 
             chatRect.normalizedPosition = new Vector2(0, chatRect.normalizedPosition.y - Time.deltaTime * 5);
             await Task.Yield(); 
         }
